@@ -39,7 +39,7 @@ namespace UnityEngine
 
 		public static void Reset()
 		{
-			objects.Clear();
+			foreach (GameObject go in objects.ToArray()) Remove(go);
 			destroyQueue.Clear();
 			routines.Clear();
 			log.Clear();
