@@ -96,9 +96,9 @@ public class iTween : MonoBehaviour
 	void Update()
 	{
 		elapsed += Time.deltaTime;
-		float p = time <= 0 ? 1 : Math.Min(1f, elapsed / time);
+		float p = time <= 0 || elapsed >= time - 1e-4f ? 1 : elapsed / time;
 		Apply(ValueAt(p));
-		if (p < 1 - 1e-4f) return;
+		if (p < 1) return;
 		elapsed = 0;
 		if (loop == LoopType.none)
 		{
