@@ -183,7 +183,7 @@ namespace UnityEngine
 			GameObject go = (GameObject)o;
 			foreach (Component c in go.components) c.destroyed = true;
 			objects.Remove(go);
-			foreach (GameObject child in objects.Where(c => c.transform.parent == go.transform).ToArray()) Remove(child);
+			foreach (GameObject child in objects.Where(c => ReferenceEquals(c.transform.parent, go.transform)).ToArray()) Remove(child);
 		}
 
 		static void Load()
