@@ -16,7 +16,7 @@ public static class Commands
 			case "wait": Host.Wait(float.Parse(words[1], CultureInfo.InvariantCulture)); break;
 			case "tap": Host.Tap(Rest(words, 1)); break;
 			case "key": Host.Key((KeyCode)Enum.Parse(typeof(KeyCode), words[1])); break;
-			case "send": Host.Lookup(words[1]).SendMessage(Rest(words, 2)); Host.Frame(); break;
+			case "send": Host.Send(words[1], Rest(words, 2)); break;
 			case "show": Show(Rest(words, 1)); break;
 			case "drag":
 				Host.Press(Host.Lookup(words[1]));

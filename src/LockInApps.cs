@@ -3,7 +3,7 @@ using UnityEngine;
 public class LockInApps : MonoBehaviour {
 
 	void Start(){
-		if(!PlayerPrefsX.GetBool("isFirstTime", true)){
+		if(!PlayerPrefsX.GetBool("isFirstTime")){
 
 						// Setting isFirstTime to true keeps this block from running again.
 						PlayerPrefsX.SetBool("isFirstTime", true);

@@ -14,10 +14,7 @@ public class SSTouchScript : MonoBehaviour {
 	}
 	
 	
-	/// <summary>
-	/// Lowercase "update" is not a Unity message, so this runs only if it is called by name.
-	/// </summary>
-	void update(){
+	void Update(){
 		// A missing key counts as locked (default true), so ads stay until a purchase sets the
 		// key.
 		if(!(PlayerPrefsX.GetBool("REMOVEADS_LOCKED",true))){

@@ -18,6 +18,15 @@ static class Game
 		Play(commands);
 	}
 
+	/// <summary>A new run that goes from the splash straight to a level, as a LoadLevel of the game does.</summary>
+	public static void StartAt(int level, int flavor)
+	{
+		Start();
+		GameManager.Instance.selectedFlavor = flavor;
+		Application.LoadLevel(level);
+		Host.Frame();
+	}
+
 	public static void Play(params string[] commands)
 	{
 		foreach (string c in commands) Commands.Run(c);

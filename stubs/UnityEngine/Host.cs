@@ -135,7 +135,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>One frame: input, Start and Update, coroutines, then the end of the frame.</summary>
-		public static void Frame()
+		public static void Frame() { Frame(null); }
+
+		// Messages from buttons and the phone come after Start, as tk2d and the player deliver them in the frame.
+		static void Frame(Action messages)
 		{
 			frameCount++;
 			if (pressed && pressed.activeInHierarchy)
@@ -157,6 +160,7 @@ namespace UnityEngine
 					Call(b, "Start", null);
 				}
 			}
+			if (messages != null) messages();
 			foreach (MonoBehaviour b in all)
 			{
 				if (b.started && b && b.enabled && b.gameObject.activeInHierarchy) Call(b, "Update", null);
@@ -239,17 +243,25 @@ namespace UnityEngine
 		/// <summary>A tap on a tk2dButton: an enabled button of an active object sends its message.</summary>
 		public static void Tap(string name)
 		{
-			GameObject go = Lookup(name);
-			tk2dButton button = go == null ? null : go.components.OfType<tk2dButton>().FirstOrDefault();
-			if (button && button.enabled && go.activeInHierarchy && button.targetObject)
+			Frame(delegate
 			{
-				button.targetObject.SendMessage(button.messageName);
-			}
-			else
-			{
-				Debug.Log("[tap] " + name + " ignored");
-			}
-			Frame();
+				GameObject go = Lookup(name);
+				tk2dButton button = go == null ? null : go.components.OfType<tk2dButton>().FirstOrDefault();
+				if (button && button.enabled && go.activeInHierarchy && button.targetObject)
+				{
+					button.targetObject.SendMessage(button.messageName);
+				}
+				else
+				{
+					Debug.Log("[tap] " + name + " ignored");
+				}
+			});
+		}
+
+		/// <summary>What the phone's native side does: UnitySendMessage to an object.</summary>
+		public static void Send(string name, string message)
+		{
+			Frame(delegate { Lookup(name).SendMessage(message); });
 		}
 	}
 }
