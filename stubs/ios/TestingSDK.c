@@ -1,9 +1,14 @@
 /* Stand-in for the iOS plug-in that TestingSDK imports from "__Internal" (the device is not rebuilt):
-   each function prints what it was asked. */
+   each function prints what it was asked and counts the call for the tests (stand_in_calls). */
 #include <stdio.h>
+
+static int calls;
+
+int stand_in_calls(void) { return calls; }
 
 static void say(const char *what, const char *data)
 {
+	calls++;
 	printf("[ios] %s %s\n", what, data);
 	fflush(stdout);
 }
