@@ -82,7 +82,9 @@ public class MainMenuTests
 	{
 		Game.Start("wait 7.1", "tap storeBtn", "tap backBtn", "wait 2.1", "tap closeRatingBtn");
 		Assert.Null(Game.Get("RatingDialog"));
-		Game.Play("tap storeBtn", "tap backBtn", "wait 2.1", "tap rateBtn");
+		Game.Play("tap storeBtn", "tap backBtn", "wait 2.1");
+		Assert.Equal(0f, Game.Get("RatingDialog").transform.position.x);
+		Game.Play("tap rateBtn");
 		Assert.True(Game.Logged("OpenURL https://play.google.com/store/apps/details?id=com.sampledeveloper.milkshake.maker"));
 		Assert.True(PlayerPrefsX.GetBool("RatingDialogs"));
 		Assert.True(PlayerPrefs.HasKey("RatingDate"));
