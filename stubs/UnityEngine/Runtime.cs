@@ -36,7 +36,8 @@ namespace UnityEngine
 	{
 		public static RuntimePlatform platform { get; internal set; } = RuntimePlatform.Android;
 		public static string loadedLevelName { get; internal set; } = "";
-		public static string persistentDataPath { get { return Path.Combine(Path.GetTempPath(), "MilkshakeMaker"); } }
+		// On the phone this folder always exists, so it is made when read.
+		public static string persistentDataPath { get { return Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "MilkshakeMaker")).FullName; } }
 
 		public static void LoadLevel(int index) { Host.pendingLevel = index; }
 		public static void LoadLevel(string name) { Host.pendingLevel = Host.scenes.FindIndex(s => s.Key == name); }
@@ -46,7 +47,6 @@ namespace UnityEngine
 		// The renderer is not rebuilt, so the picture is blank, but the file is a real PNG of the screen's size.
 		public static void CaptureScreenshot(string fileName)
 		{
-			Directory.CreateDirectory(persistentDataPath);
 			File.WriteAllBytes(Path.Combine(persistentDataPath, fileName), new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false).EncodeToPNG());
 			Debug.Log("CaptureScreenshot " + fileName);
 		}
