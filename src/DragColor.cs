@@ -45,6 +45,7 @@ public class DragColor : MonoBehaviour
 
     void OnMouseUp()
     {
+		Screen.showCursor = true;
         if (ActionUpEvent != null)
             ActionUpEvent();
     }

@@ -20,7 +20,7 @@ public class FSCMainScript : MonoBehaviour
 	public static FSCMainScript Instance {
 		get {
 						if (instance == null) {
-				instance = new FSCMainScript ();
+				instance = (FSCMainScript)FindObjectOfType (typeof(FSCMainScript));
 						}
 						return FSCMainScript.instance;
 				}
@@ -124,6 +124,7 @@ public class FSCMainScript : MonoBehaviour
 		tex.Apply ();
 		
 		byte[] screenshot = tex.EncodeToPNG();
+		Destroy(tex);
 		WWWForm wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot,"InteractiveConsole.png");
 		wwwForm.AddField("message", "Quench you summer thirst with Milkshake maker, make as many milkshakes you like and just the way you like it. Download Milkshake Maker Now and make some yummy milkshakes\nhttps://play.google.com/store/apps/details?id=com.example.milkshake.maker");

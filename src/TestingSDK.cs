@@ -27,9 +27,8 @@ public class TestingSDK
 	
 	public static void showProgressDialog()
 	{
-		// Only the macOS editor is skipped; other non-iOS platforms would still call the native
-		// symbols and fail.
-		if(Application.platform != RuntimePlatform.OSXEditor)
+		// The native symbols exist only on iOS, so every other platform skips them.
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			TestingSDK.HUDLeyer();
 		}
@@ -37,7 +36,7 @@ public class TestingSDK
 	
 	public static void hideProgressDialog()
 	{
-		if(Application.platform != RuntimePlatform.OSXEditor)
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			TestingSDK.dismissHUD();
 		}
@@ -45,18 +44,18 @@ public class TestingSDK
 	
 	public static bool NetworkConnected()
 	{
-		if(Application.platform != RuntimePlatform.OSXEditor)
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			return TestingSDK.IsInternetConnected();
 		}
-		// In the editor this reports no connection, so code that needs the network takes its
+		// Off iOS this reports no connection, so code that needs the network takes its
 		// offline path.
 		return false;
 	}
 	
 	public static void showLeadBoltInter()
 	{
-		if(Application.platform != RuntimePlatform.OSXEditor)
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			TestingSDK.showInterstitialLeadbolt();
 		}
@@ -64,7 +63,7 @@ public class TestingSDK
 	
 	public static void showMessageDialog(string message)
 	{
-		if(Application.platform != RuntimePlatform.OSXEditor)
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			TestingSDK.showDialog(message);
 		}
@@ -72,7 +71,7 @@ public class TestingSDK
 	
 	public static void savePhotoToGallery()
 	{
-		if(Application.platform != RuntimePlatform.OSXEditor)
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			TestingSDK.savePhoto();
 		}
@@ -80,7 +79,7 @@ public class TestingSDK
 	
 	public static void showAlert()
 	{
-		if(Application.platform != RuntimePlatform.OSXEditor)
+		if(Application.platform == RuntimePlatform.IPhonePlayer)
 		{
 			TestingSDK.showAlertLeadbolt();
 		}

@@ -87,8 +87,8 @@ public class Drag : MonoBehaviour
 									GameObject.Find("MangoCut2").renderer.enabled = true;
 								}
 							}
+							GameManager.Instance.cutNum++;
 							if((GameManager.Instance.cutNum+1) <= objFruit.GetComponent<FruitCutting>().arrObject.Count){	
-								GameManager.Instance.cutNum++;
 								Debug.Log("Fruit partially cutted: some cuts remaining");	
 								GameObject.Find("knife").transform.position = new Vector2(objFruit.GetComponent<FruitCutting>().arrObject[GameManager.Instance.cutNum].startPos,objFruit.GetComponent<FruitCutting>().arrObject[GameManager.Instance.cutNum].yPos);
 							}

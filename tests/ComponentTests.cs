@@ -239,6 +239,7 @@ public class ComponentTests
 	public void TestingSDKReachesTheIosPluginOnDevicesOnly()
 	{
 		Host.Reset();
+		Application.platform = RuntimePlatform.IPhonePlayer;
 		int before = stand_in_calls();
 		TestingSDK.showProgressDialog();
 		TestingSDK.hideProgressDialog();

@@ -122,6 +122,7 @@ public class FinalTests
 	{
 		Final(1);
 		FSCMainScript script = Game.Get("FinalScene").GetComponent<FSCMainScript>();
+		Assert.Same(script, FSCMainScript.Instance);
 		script.AddMask(3, 0);
 		Assert.Null(Game.Get("DepthMask(Clone)"));
 		script.AddMask(0.5f, 1);

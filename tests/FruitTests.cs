@@ -68,6 +68,16 @@ public class FruitTests
 	}
 
 	[Fact]
+	public void AFruitWhoseLastCutIsVerticalGoesOnToTheNextFruit()
+	{
+		Game.StartAt(3, 1);
+		Game.Get("Stawbery").GetComponent<FruitCutting>().arrObject.RemoveAt(1);
+		Game.Play("wait 2", Vertical, "wait 2.1");
+		Assert.Equal(2, GameManager.Instance.fruitNum);
+		Assert.Equal(0, GameManager.Instance.cutNum);
+	}
+
+	[Fact]
 	public void BackButtonsLoadThePreviousScenes()
 	{
 		Game.StartAt(3, 1);

@@ -80,7 +80,9 @@ public class StoreTests
 	[Fact]
 	public void RestoreShowsItsMessageThroughTheIosPlugin()
 	{
-		Game.Start("wait 7.1", "tap restoreBtn");
+		Game.Start("wait 7.1");
+		Application.platform = RuntimePlatform.IPhonePlayer;
+		Game.Play("tap restoreBtn");
 		Assert.True(Game.Logged("[store] RestoreTransactions"));
 		Application.platform = RuntimePlatform.OSXEditor;
 		Game.Play("tap restoreBtn");

@@ -184,6 +184,7 @@ namespace UnityEngine
 				((Component)o).gameObject.components.Remove((Component)o);
 				return;
 			}
+			if (!(o is GameObject)) return;
 			GameObject go = (GameObject)o;
 			foreach (Component c in go.components) c.destroyed = true;
 			objects.Remove(go);

@@ -18,6 +18,14 @@ namespace UnityEngine
 		public static bool operator !=(Object a, Object b) { return !(a == b); }
 
 		public static void Destroy(Object o) { if (o) Host.destroyQueue.Add(o); }
+		public static Object FindObjectOfType(Type type)
+		{
+			foreach (GameObject go in Host.objects)
+			{
+				foreach (Component c in go.components) if (type.IsInstanceOfType(c) && go.activeInHierarchy) return c;
+			}
+			return null;
+		}
 		public static void DontDestroyOnLoad(Object o) { (o is Component ? ((Component)o).gameObject : (GameObject)o).keep = true; }
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)

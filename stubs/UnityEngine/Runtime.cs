@@ -92,7 +92,7 @@ namespace UnityEngine
 
 	public class Sprite { }
 
-	public class Texture2D
+	public class Texture2D : Object
 	{
 		int width, height;
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) { this.width = width; this.height = height; }
