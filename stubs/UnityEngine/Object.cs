@@ -20,10 +20,7 @@ namespace UnityEngine
 		public static void Destroy(Object o) { if (o) Host.destroyQueue.Add(o); }
 		public static Object FindObjectOfType(Type type)
 		{
-			foreach (GameObject go in Host.objects)
-			{
-				foreach (Component c in go.components) if (type.IsInstanceOfType(c) && go.activeInHierarchy) return c;
-			}
+			foreach (GameObject go in Host.objects) if (go.activeInHierarchy && go.Existing(type) != null) return go.Existing(type);
 			return null;
 		}
 		public static void DontDestroyOnLoad(Object o) { (o is Component ? ((Component)o).gameObject : (GameObject)o).keep = true; }
@@ -87,7 +84,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		Component Existing(Type type)
+		internal Component Existing(Type type)
 		{
 			foreach (Component c in components) if (type.IsInstanceOfType(c)) return c;
 			return null;
