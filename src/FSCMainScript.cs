@@ -127,7 +127,7 @@ public class FSCMainScript : MonoBehaviour
 		Destroy(tex);
 		WWWForm wwwForm = new WWWForm();
 		wwwForm.AddBinaryData("image", screenshot,"InteractiveConsole.png");
-		wwwForm.AddField("message", "Quench you summer thirst with Milkshake maker, make as many milkshakes you like and just the way you like it. Download Milkshake Maker Now and make some yummy milkshakes\nhttps://play.google.com/store/apps/details?id=com.example.milkshake.maker");
+		wwwForm.AddField("message", AppConstants.FACEBOOK_TEXT);
 
 		FB.API("me/photos", HttpMethod.POST, Callback,wwwForm);
 	}
@@ -171,8 +171,7 @@ public class FSCMainScript : MonoBehaviour
 		disableButtons();
 	   AdsHandler.Instance.loadAndroidNative();
 		AdsHandler.Instance.obj.Call ("showProgressDialog");
-		string mlt_Name="screenshot.png";
-		Application.CaptureScreenshot(mlt_Name);
+		Application.CaptureScreenshot("screenshot.png");
 		Debug.Log("Application Data-->"+Application.persistentDataPath);
 	}
 	public void screenShotCapture() 
