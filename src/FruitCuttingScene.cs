@@ -7,7 +7,7 @@ using System.Collections;
 /// each cut.
 /// </summary>
 public class FruitCuttingScene : MonoBehaviour {
-	GameObject objFruit1;
+	GameObject objFruit;
 	// Use this for initialization
 	void Start () {
 		GSSdk.Instance.LogScreen("On fruit cutting scene ");
@@ -42,15 +42,15 @@ public class FruitCuttingScene : MonoBehaviour {
 		if(GameManager.Instance.selectedFlavor==2) {
 			iTween.MoveTo(GameObject.Find("Peach"),iTween.Hash("x",1.61,"easeType",iTween.EaseType.easeInOutBack,"time",1.5f,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 			GameObject.Find("knife").AddComponent<Drag>();
-			objFruit1 = (GameObject.Find("Peach"));
-			GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit1;
+			objFruit = GameObject.Find("Peach");
+			GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit;
 			GameManager.Instance.fruitNum = 2;
 
 		} else if(GameManager.Instance.selectedFlavor == 1) {
 			iTween.MoveTo(GameObject.Find("Stawbery"),iTween.Hash("x",-0.14,"easeType",iTween.EaseType.easeInOutBack,"time",1.5f,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 			GameObject.Find("knife").AddComponent<Drag>();
-			objFruit1 = (GameObject.Find("Stawbery"));
-			GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit1;
+			objFruit = GameObject.Find("Stawbery");
+			GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit;
 		}
 
 		GameManager.Instance.isStawbery = true;
@@ -82,10 +82,10 @@ public class FruitCuttingScene : MonoBehaviour {
 	/// </summary>
 	IEnumerator addDrag() {
 		yield return new WaitForSeconds(2);
-		if(GameManager.Instance.cutNum+1<=objFruit1.GetComponent<FruitCutting>().arrObject.Count) {
+		if(GameManager.Instance.cutNum+1<=objFruit.GetComponent<FruitCutting>().arrObject.Count) {
 			Debug.Log("Again adding stawbery");
 			GameObject.Find("knife").AddComponent<Drag>();
-			GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit1;
+			GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit;
 		} else {
 			GameManager.Instance.fruitNum++;
 			switch(GameManager.Instance.fruitNum) {
@@ -107,8 +107,8 @@ public class FruitCuttingScene : MonoBehaviour {
 						placeStrawberry();
 					}
 					GameObject.Find("knife").AddComponent<Drag>();
-					objFruit1 = (GameObject.Find("Peach"));
-					GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit1;
+					objFruit = GameObject.Find("Peach");
+					GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit;
 				}
 				break;
 
@@ -128,8 +128,8 @@ public class FruitCuttingScene : MonoBehaviour {
 					if(GameManager.Instance.selectedFlavor!=1) {
 						iTween.MoveTo(GameObject.Find("Apple"),iTween.Hash("x",-0.09,"y",0,"easeType",iTween.EaseType.easeInOutBack,"time",1.5f,"oncomplete","scaleDown","oncompletetarget",gameObject));
 						GameObject.Find("knife").AddComponent<Drag>();
-						objFruit1 = (GameObject.Find("Apple"));
-						GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit1;
+						objFruit = GameObject.Find("Apple");
+						GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit;
 					} else {
 						StartCoroutine(changeScene());
 					}
@@ -147,8 +147,8 @@ public class FruitCuttingScene : MonoBehaviour {
 					iTween.MoveTo(GameObject.Find("AppleCut7"),iTween.Hash("x",2.746754,"y",0.3219188,"easeType",iTween.EaseType.easeInOutBack,"time",1.5f,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 					iTween.MoveTo(GameObject.Find("AppleCut8"),iTween.Hash("x",3.488477,"y",0.3806773,"easeType",iTween.EaseType.easeInOutBack,"time",1.5f,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 					GameObject.Find("knife").AddComponent<Drag>();
-					objFruit1 = (GameObject.Find("Mango"));
-					GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit1;
+					objFruit = GameObject.Find("Mango");
+					GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit;
 				}
 				break;
 
@@ -167,8 +167,8 @@ public class FruitCuttingScene : MonoBehaviour {
 					iTween.MoveTo(GameObject.Find("MangoCut9"),iTween.Hash("x",3.045103,"y",-0.8941168,"easeType",iTween.EaseType.easeInOutBack,"time",1.5f,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 					iTween.MoveTo(GameObject.Find("MangoCut10"),iTween.Hash("x",3.765664,"y",-0.8346945,"easeType",iTween.EaseType.easeInOutBack,"time",1.5f,"oncomplete",string.Empty,"oncompletetarget",gameObject));
 					GameObject.Find("knife").AddComponent<Drag>();
-					objFruit1 = (GameObject.Find("Banana"));
-					GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit1;
+					objFruit = GameObject.Find("Banana");
+					GameObject.Find("knife").GetComponent<Drag>().objFruit = objFruit;
 				}
 				break;
 
