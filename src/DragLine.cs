@@ -71,7 +71,7 @@ public class DragLine : MonoBehaviour
                 // The count must grow before SetPosition, which accepts only indices below the
                 // vertex count.
                 line.SetVertexCount(pointsList.Count);
-                line.SetPosition(pointsList.Count - 1, (Vector3)pointsList[pointsList.Count - 1]);            
+                line.SetPosition(pointsList.Count - 1, pointsList[pointsList.Count - 1]);            
             }
 	
 	        if (ActionMoveEvent != null)
